@@ -1,0 +1,5 @@
+namespace com.evrivo.lib.modals.Abstractions.Interfaces;
+
+public interface IBaseModal
+{
+}
