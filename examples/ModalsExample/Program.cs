@@ -3,6 +3,8 @@ using com.evrivo.lib.modals.Abstractions.Interfaces;
 using ModalsExample;
 
 var builder = WebApplication.CreateBuilder(args);
+// A plain `dotnet run` starts in Production, where the framework's and the library's static files are served only so.
+builder.WebHost.UseStaticWebAssets();
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 builder.Services.AddScoped<IModalService, ModalService>();
 
