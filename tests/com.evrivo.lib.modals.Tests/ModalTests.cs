@@ -130,10 +130,10 @@ public class ModalTests : BunitContext
     }
 
     [Fact]
-    public void OwnDialogs_StackInOpeningOrder_AndCloseOnAClickOutside()
+    public async Task OwnDialogs_StackInOpeningOrder_AndCloseOnAClickOutside()
     {
-        _page.Find("#open-under").Click();
-        _page.Find("#open-over").Click();
+        await _page.Find("#open-under").ClickAsync(new());
+        await _page.Find("#open-over").ClickAsync(new());
 
         var shown = _page.FindAll(".modal-container");
         Assert.Equal(2, shown.Count);
@@ -143,7 +143,7 @@ public class ModalTests : BunitContext
         Assert.Contains("first-modal-container", shown[1].ClassName);
         Assert.Equal("z-index: 1001", shown[1].GetAttribute("style"));
 
-        _page.Find(".first-modal-container").Click();
+        await _page.Find(".first-modal-container").ClickAsync(new());
         Assert.False(_page.Instance.Over);
         Assert.True(_page.Instance.Under);
         Assert.Single(_page.FindAll(".modal-container"));
