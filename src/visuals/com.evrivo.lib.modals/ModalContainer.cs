@@ -105,10 +105,10 @@ public partial class ModalContainer : ComponentBase, IModalContainer
 
     public async Task Clear()
     {
-        var q = new Stack<IBaseModal>(Modals);
-        while (q.Any())
+        var modals = new Stack<IBaseModal>(Modals);
+        while (modals.Any())
         {
-            ((BaseModal)q.Pop()).BoundIsShown = false;
+            ((BaseModal)modals.Pop()).BoundIsShown = false;
         }
         await Update();
     }
